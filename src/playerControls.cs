@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class playerControls : MonoBehaviour
+{
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+
+    }
+}
