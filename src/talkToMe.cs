@@ -243,7 +243,7 @@ public class talkToMe : MonoBehaviour
         }
 
 
-        else if (oPressed == 2 && choice == 122)
+        else if (oPressed == 2 && choice == 12)
         {
             buttonsActive = false;
             narratorText = "That looked like it hurt. Want a band aid?";
