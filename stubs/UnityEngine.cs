@@ -349,7 +349,7 @@ namespace UnityEngine
 
         public static void Message(GameObject go, string message, params object[] args)
         {
-            foreach (var b in go.components.OfType<MonoBehaviour>().ToList()) Send(b, message, args);
+            foreach (var b in go.components.OfType<MonoBehaviour>()) Send(b, message, args);
         }
 
         internal static void Wake(GameObject go)
@@ -387,7 +387,7 @@ namespace UnityEngine
                 if (routine != null) b.StartCoroutine(routine);
             }
             foreach (var b in scripts) Send(b, "FixedUpdate", null);
-            foreach (var body in objects.Select(o => o.rigidbody).Where(r => r != null).ToList())
+            foreach (var body in objects.Select(o => o.rigidbody).Where(r => r != null))
             {
                 body.velocity.y -= 9.81f * step;
                 body.transform.position = body.transform.position + body.velocity * step;

@@ -19,7 +19,8 @@ public class MenuTests : Play
         var name = mainMenu.playerName;
         var id = int.Parse(Regex.Match(name, @"\d+$").Value);
         Assert.InRange(id, 1, 9998);
-        Assert.Contains(Pool("firstName"), f => Pool("middleName").Any(m => Pool("lastName").Any(l => name == f + m + l + id)));
+        string[] middle = Pool("middleName"), last = Pool("lastName");
+        Assert.Contains(Pool("firstName"), f => middle.Any(m => last.Any(l => name == f + m + l + id)));
         Do("click confirm");
         Load("mainMenu");
         Assert.Equal(name, mainMenu.playerName);
