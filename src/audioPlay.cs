@@ -1,7 +1,7 @@
 /*
  * Plays one of two clips when another script raises the static playBlue or playRed flag, and
  * lowers that flag after the clip's length has passed. Update starts the playSounds coroutine
- * every frame, so these flags act as shared requests that any script can set.
+ * each frame that no clip is playing, so these flags act as shared requests that any script can set.
  */
 using UnityEngine;
 using System.Collections;
@@ -12,17 +12,19 @@ public class audioPlay : MonoBehaviour{
 	public AudioClip redClip;
 	static public bool playBlue;
 	static public bool playRed;
+	private bool playing;
 
 
 	//Always run script
 	public virtual void Update(){
-		StartCoroutine(playSounds());
+		if (playing==false){StartCoroutine(playSounds());}
 	}
 
 	//Play audio
 	public virtual IEnumerator playSounds ()  {
 		bool x=true;
-		//Check and play every frame if the booleans for kitty minions are set to true
+		playing=true;
+		//Check and play each frame that no clip plays if the booleans for kitty minions are set to true
 		if (audioPlay.playBlue==x){
 			GetComponent<AudioSource>().clip=blueClip;
 			GetComponent<AudioSource>().Play();
@@ -36,6 +38,7 @@ public class audioPlay : MonoBehaviour{
 			yield return new WaitForSeconds(GetComponent<AudioSource>().clip.length);
 			audioPlay.playRed=false;
 		}
+		playing=false;
 
 	}
 

@@ -77,12 +77,15 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void SoundRequestIsLoweredWhenItsClipHasPlayed()
+    public void SoundRequestPlaysItsClipOnceAndIsLoweredWhenItHasPlayed()
     {
         Load(globalVars.level2);
+        var (log, error) = (new System.IO.StringWriter(), System.Console.Error);
+        System.Console.SetError(log);
         audioPlay.playRed = true;
         Do("wait 0.9");
-        Assert.Equal("redKitty", Script<AudioSource>().clip.name);
+        System.Console.SetError(error);
+        Assert.Single(log.ToString().Split('\n'), l => l == "Playing redKitty");
         Assert.True(audioPlay.playRed);
         Do("wait 0.2");
         Assert.False(audioPlay.playRed);
