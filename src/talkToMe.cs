@@ -282,11 +282,12 @@ public class talkToMe : MonoBehaviour
         {
             buttonsActive = false;
             narratorText = "Impatient are we? Don't worry we'll start right after these commercials.";
-            choice = 21;
-            option1Text = "";
+            choice = 44;
+            option1Text = "Press SPACE to start.";
             option2Text = "";
             option3Text = "";
             oPressed = 0;
+            dialogueFinished = true;
         }
         else if (oPressed == 2 && choice == 2)
         {
@@ -302,11 +303,12 @@ public class talkToMe : MonoBehaviour
         {
             buttonsActive = false;
             narratorText = "Sissy!";
-            choice = 221;
+            choice = 44;
             option1Text = "Press SPACE to continue.";
             option2Text = "";
             option3Text = "";
             oPressed = 0;
+            dialogueFinished = true;
         }
         else if (oPressed == 2 && choice == 22)
         {
@@ -363,11 +365,12 @@ public class talkToMe : MonoBehaviour
         {
             buttonsActive = false;
             narratorText = "";
-            choice = 311;
-            option1Text = "";
+            choice = 44;
+            option1Text = "Press SPACE to start.";
             option2Text = "";
             option3Text = "";
             oPressed = 0;
+            dialogueFinished = true;
         }
         else if (oPressed == 1 && choice == 311)
         {
@@ -400,6 +403,7 @@ public class talkToMe : MonoBehaviour
             option2Text = "";
             option3Text = "";
             oPressed = 0;
+            dialogueFinished = true;
         }
 
         else if (oPressed == 2 && choice == 312)
@@ -423,6 +427,7 @@ public class talkToMe : MonoBehaviour
             option2Text = "";
             option3Text = "";
             oPressed = 0;
+            dialogueFinished = true;
         }
 
         else if (oPressed == 1 && choice == 44)

@@ -26,6 +26,18 @@ public class DialogueTests : Play
         Assert.Equal(globalVars.level2, Host.level);
     }
 
+    [Theory]
+    [InlineData("click I am a mighty villain! I don't have a conscience!", "click Well, you're fired!", "click Please don't!")]
+    [InlineData("click I am a mighty villain! I don't have a conscience!", "click Go on already.")]
+    [InlineData("click Booring.", "click So go on already.", "click Booring")]
+    public void EveryEndedTalkStartsTheLevelOnStartGame(params string[] answers)
+    {
+        Load("dialogue");
+        Do(answers);
+        Do("press StartGame");
+        Assert.Equal(globalVars.level2, Host.level);
+    }
+
     [Fact]
     public void KeysAnswerAndBeingSuedEndsTheGame()
     {
