@@ -1,8 +1,8 @@
 /*
  * Builds the end-of-game summary once in Start from static values kept by other scripts: the
  * player name, red and blue kill counts, the goat flag and globalVars.playerScore. OnGUI draws it
- * as one centred label, and Update returns to the main menu scene when the StartGame or Exit axis
- * is nonzero.
+ * as one centred label, and Update returns to the main menu scene when the StartGame axis is
+ * nonzero or Exit goes down.
  */
 using UnityEngine;
 
@@ -57,7 +57,7 @@ public class endScreen : MonoBehaviour{
 		
 				if (Input.GetAxis("StartGame")!=0){
 					Application.LoadLevel("mainMenu");};
-				if (Input.GetAxis("Exit")!=0){
+				if (Input.GetButtonDown("Exit")){
 					Application.LoadLevel("mainMenu");};
 		
 		

@@ -95,7 +95,7 @@ static public string buttonMessage="confirm";
 		StartCoroutine(menuFunction(0.1f));
 
 
-		if (Input.GetAxis("Exit")!=0){
+		if (Input.GetButtonDown("Exit")){
 			Application.Quit();}
 
 
@@ -138,9 +138,9 @@ static public string buttonMessage="confirm";
 
 
 		
-		// When the name field is selected, Enter confirms it and moves focus to Start after 0.1
-		// seconds. Up goes to Quit (5), and Down or Tab goes to the confirm button (7).
-		if (selectedIndex==6){if (isEnterPressed){
+		// When the name field is selected, Enter confirms a name that is not empty and moves focus
+		// to Start after 0.1 seconds. Up goes to Quit (5), and Down or Tab goes to the confirm button (7).
+		if (selectedIndex==6){if ((isEnterPressed)&&(playerName!=string.Empty)){
 				nameField=false;
 				nameButton="Change Name";
 				yield return new WaitForSeconds(0.1f);
@@ -150,9 +150,10 @@ static public string buttonMessage="confirm";
 		
 		
 		//Make inputfield active when clicked
-		var inputArea=new Rect(Screen.width*.5f-150,Screen.height*.3f+150,300,50);
-		// A left click inside this rect while the field is shown selects the name field (index 6).
-		if ((Input.GetMouseButtonDown(0))&&(inputArea.Contains(Input.mousePosition))&&(nameField==bm)){
+		var inputArea=new Rect(Screen.width*.5f-150,Screen.height*.3f+50,300,30);
+		// A left click inside the field while it is shown selects it (index 6). The mouse position
+		// counts from the bottom of the screen, the rect from the top.
+		if ((Input.GetMouseButtonDown(0))&&(inputArea.Contains(new Vector3(Input.mousePosition.x,Screen.height-Input.mousePosition.y,0)))&&(nameField==bm)){
 			selectedIndex=6;
 		}
 		
@@ -227,14 +228,14 @@ static public string buttonMessage="confirm";
 
 		//End Button
 		GUI.SetNextControlName("Quit");
-		if ((GUI.Button(new Rect(Screen.width*.5f-120,Screen.height*.3f+310,240,35),"Quit",GUI.skin.GetStyle("Button")))||Input.GetAxis("Exit")!=0){
+		if ((GUI.Button(new Rect(Screen.width*.5f-120,Screen.height*.3f+310,240,35),"Quit",GUI.skin.GetStyle("Button")))||Input.GetButtonDown("Exit")){
 			Application.Quit();
 		}
 
 
 
 		//Keyboard and Joystick Support
-		if ((selectedIndex==0)&&(Input.GetAxis("Confirm")!=0)){
+		if ((selectedIndex==0)&&(Input.GetAxis("Confirm")!=0)&&(playerName!=string.Empty)){
 			Application.LoadLevel(nextLevel);
 			Screen.showCursor=false;
 		}
@@ -256,7 +257,7 @@ static public string buttonMessage="confirm";
 		}}
 			
 		//Show highscores
-		if ((displayScore.enabled==x)&&(playerScore==0)){
+		if ((displayScore.enabled==x)&&(playerScore>=0)){
 			displayScore.text="Your best score: "+playerScore;
 		}
 
@@ -302,7 +303,7 @@ static public string buttonMessage="confirm";
 				joyUp=false;
 		}}
 
-		if (Input.GetAxis("Exit")!=0){
+		if (Input.GetButtonDown("Exit")){
 			Application.Quit();}
 
 	}

@@ -265,11 +265,15 @@ namespace UnityEngine
 
         public static float GetAxis(string axisName) { float value; return axes.TryGetValue(axisName, out value) ? value : 0; }
         public static bool GetButton(string buttonName) { return GetAxis(buttonName) != 0; }
+        public static bool GetButtonDown(string buttonName) { return GetButton(buttonName) && !held.Contains(buttonName); }
         public static bool GetKeyDown(KeyCode code) { return code == key; }
         public static bool GetKeyDown(string name) { return GetKeyDown(name == "up" ? KeyCode.UpArrow : name == "down" ? KeyCode.DownArrow : Enum.Parse<KeyCode>(name, true)); }
         public static bool GetMouseButtonDown(int button) { return button == 0 && click; }
 
-        internal static void Clear() { axes.Clear(); key = KeyCode.None; click = false; typed = null; }
+        // The buttons that were down in the last frame.
+        static readonly HashSet<string> held = new HashSet<string>();
+
+        internal static void Clear() { held.Clear(); held.UnionWith(axes.Where(a => a.Value != 0).Select(a => a.Key)); axes.Clear(); key = KeyCode.None; click = false; typed = null; }
     }
 
     public struct Resolution { public int width, height; }

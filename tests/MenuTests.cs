@@ -102,8 +102,9 @@ public class MenuTests : Play
     [Fact]
     public void BestScoreIsShown()
     {
+        globalVars.playerScore = 175;
         Load("mainMenu");
-        Assert.Contains("Your best score: 0", Texts);
+        Assert.Contains("Your best score: 175", Texts);
     }
 
     [Fact]

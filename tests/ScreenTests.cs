@@ -25,6 +25,17 @@ public class ScreenTests : Play
         Assert.Equal(next, Host.level);
     }
 
+    [Fact]
+    public void EscapeHeldAcrossALoadLeavesOnlyOneScene()
+    {
+        Load(globalVars.level2);
+        for (var i = 0; i < 5; i++) { Input.axes["Exit"] = 1; Host.Frame(); }
+        Assert.Equal("EndScreen", Host.level);
+        Host.Frame();
+        for (var i = 0; i < 5; i++) { Input.axes["Exit"] = 1; Host.Frame(); }
+        Assert.Equal(("mainMenu", false), (Host.level, Host.quit));
+    }
+
     [Theory]
     [InlineData("Controls", "ACTION SECTION CONTROLS \nSteer with WASD / Arrows")]
     [InlineData("Highscore", "Sadly, some kittens ate the highscore.")]
