@@ -24,74 +24,60 @@ violence=50f;
 maxViolence=100;
 }
 public virtual void Start(){
-timeGUI.text="Time left: ".ToString()+seconds.ToString()+" s";
+timeGUI.text="Time left: "+seconds.ToString()+" s";
 InvokeRepeating("Countdown", 1f, 1f);
 messageGUI.text=string.Empty;
 playerNameGUI.text=mainMenu.playerName;
-StartCoroutine_Auto(introMessage());
+StartCoroutine(introMessage());
 background=new UnityEngine.Texture2D(1, 1, UnityEngine.TextureFormat.RGB24, false);
 foreground=new UnityEngine.Texture2D(1, 1, UnityEngine.TextureFormat.RGB24, false);
 background.SetPixel(0, 0, UnityEngine.Color.black);
 foreground.SetPixel(0, 0, UnityEngine.Color.red);
 background.Apply();
 foreground.Apply();
-StartCoroutine_Auto(this.trackPlayer());
+StartCoroutine(this.trackPlayer());
 }
 public virtual void OnGUI(){
-speedGUI.text="Speed: ".ToString()+myPlayer.rigidbody.velocity.magnitude.ToString()+" m/s";
-scoreGUI.text="Score: ".ToString()+globalVars.playerScore;
-scoreGUIBlue.text="Dead Red Kitties: ".ToString()+placeEnemies.redCount;
-scoreGUIRed.text="Dead Blue Kitties: ".ToString()+placeEnemies.blueCount;
+speedGUI.text="Speed: "+myPlayer.rigidbody.velocity.magnitude.ToString()+" m/s";
+scoreGUI.text="Score: "+globalVars.playerScore;
+scoreGUIBlue.text="Dead Red Kitties: "+placeEnemies.redCount;
+scoreGUIRed.text="Dead Blue Kitties: "+placeEnemies.blueCount;
 UnityEngine.GUI.BeginGroup(box);
 UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0f, 0f, box.width, box.height), background, UnityEngine.ScaleMode.StretchToFill);
 UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0f, 0f, box.width, box.height*violence/maxViolence), foreground, UnityEngine.ScaleMode.StretchToFill);
 UnityEngine.GUI.EndGroup();
 }
 public virtual void Update(){
-System.Boolean x=true;
+bool x=true;
 violenceLevel();
-StartCoroutine_Auto(gameMessages());
-{
+StartCoroutine(gameMessages());
 if(!(violence>=0))violence=0f;
-}
-{
 if(!(violence<=maxViolence))violence=maxViolence;
-}
-{
 if(UnityEngine.Input.GetKeyDown("space")&&brakeBoost==x)violence=0f;
-}
 myPlayer.rigidbody.velocity=UnityEngine.Vector3.ClampMagnitude(myPlayer.rigidbody.velocity, maxForward);
-{
 if(UnityEngine.Input.GetAxis("Exit")!=0)UnityEngine.Application.LoadLevel("EndScreen");
 }
-}
 public virtual System.Collections.IEnumerator trackPlayer(){
-System.Int32 i=0;
+int i=0;
 while(i<10000){
-UnityEngine.Debug.Log("Player height: ".ToString()+myPlayer.transform.position.y);
-UnityEngine.Debug.Log("Player Speed: ".ToString()+myPlayer.rigidbody.velocity);
+UnityEngine.Debug.Log("Player height: "+myPlayer.transform.position.y);
+UnityEngine.Debug.Log("Player Speed: "+myPlayer.rigidbody.velocity);
 yield return new UnityEngine.WaitForSeconds(1f);
 i+=1;
 }
 }
 public virtual void violenceLevel(){
 violence-=UnityEngine.Time.deltaTime;
-{
-if(myPlayer.rigidbody.velocity.magnitude>=200f)brakeBoost=true;
-}
+if(myPlayer.rigidbody.velocity.magnitude>=maxForward)brakeBoost=true;
 }
 public virtual System.Collections.IEnumerator gameMessages(){
-System.Boolean x=true;
-{
+bool x=true;
 if(brakeBoost==x)messageGUI.text="Brake Boost available, press SPACE to break";
-}
-{
 if(placeEnemies.killedGoat==x&&goatTextShown==x){
 messageGUI.text="You killed the goat!";
 yield return new UnityEngine.WaitForSeconds(5f);
 goatTextShown=false;
 messageGUI.text=string.Empty;
-}
 }
 }
 public virtual System.Collections.IEnumerator introMessage(){
@@ -113,13 +99,11 @@ scoreGUIRed.enabled=true;
 playerNameGUI.enabled=true;
 }
 public virtual void Countdown(){
-{
 if((seconds-=1)==0){
 CancelInvoke("Countdown");
 UnityEngine.Application.LoadLevel("EndScreen");
 }
-}
-timeGUI.text="Time left: ".ToString()+seconds.ToString()+" s";
+timeGUI.text="Time left: "+seconds.ToString()+" s";
 }
 public virtual void Main(){
 timeGUI.enabled=false;

@@ -79,8 +79,6 @@ namespace UnityEngine
             if (Host.Advance(r)) Host.routines.Add(r);
         }
 
-        public void StartCoroutine_Auto(IEnumerator routine) { StartCoroutine(routine); }
-
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
             Host.invokes.Add(new Host.Routine { owner = this, method = methodName, due = Host.frame + Host.Frames(time), rate = Host.Frames(repeatRate) });
