@@ -50,7 +50,7 @@ public class placeEnemies : MonoBehaviour
             int myRandomX = UnityEngine.Random.Range(xMin, xMax);
             int myRandomY = UnityEngine.Random.Range(yMin, yMax);
             int myRandomZ = UnityEngine.Random.Range(zMin, zMax);
-            Transform newKitty = (Transform)Instantiate(objectType, new Vector3(myRandomX, myRandomY, myRandomZ), Quaternion.identity);
+            Instantiate(objectType, new Vector3(myRandomX, myRandomY, myRandomZ), Quaternion.identity);
         }
         print("kitties deployed");
     }

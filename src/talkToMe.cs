@@ -120,7 +120,7 @@ public class talkToMe : MonoBehaviour
         if (joyDown == false)
             if (Input.GetKeyDown("down") || Input.GetAxis("UpDown") > 0 || Input.GetKeyDown(KeyCode.Tab))
             {
-                selectedIndex = menuSelection((UnityScript.Lang.Array)(System.Array)menuOptions, selectedIndex, "down");
+                selectedIndex = menuSelection(menuOptions, selectedIndex, "down");
                 joyDown = true;
                 yield return new WaitForSeconds(Convert.ToSingle(mTime));
                 joyDown = false;
@@ -129,7 +129,7 @@ public class talkToMe : MonoBehaviour
         if (joyUp == false)
             if (Input.GetKeyDown("up") || Input.GetAxis("UpDown") < 0)
             {
-                selectedIndex = menuSelection((UnityScript.Lang.Array)(System.Array)menuOptions, selectedIndex, "up");
+                selectedIndex = menuSelection(menuOptions, selectedIndex, "up");
                 joyUp = true;
                 yield return new WaitForSeconds(Convert.ToSingle(mTime));
                 joyUp = false;
