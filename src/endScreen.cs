@@ -28,13 +28,13 @@ public class endScreen : MonoBehaviour{
 	
 	public virtual void Start (){
 		bool y=true;
-		// x stays null unless the goat was killed, and string concatenation treats null as empty,
-		// so in that case the goat line is simply left out of the text.
-		string x=null;
-		if (placeEnemies.killedGoat==y){x="You also killed the goat!\n";}
+		// goatLine stays null unless the goat was killed, and string concatenation treats null as
+		// empty, so in that case the goat line is simply left out of the text.
+		string goatLine=null;
+		if (placeEnemies.killedGoat==y){goatLine="You also killed the goat!\n";}
 		narratorText="Hello"+mainMenu.playerName+"\n"+
 			"You've proven to be a true villain. \n"+
-				"You killed: \n"+placeEnemies.redCount+" red kitties \n"+placeEnemies.blueCount+" blue kitties \n" +x +
+				"You killed: \n"+placeEnemies.redCount+" red kitties \n"+placeEnemies.blueCount+" blue kitties \n" +goatLine +
 				"Your total score: "+globalVars.playerScore+
 					"\n\nSadly, the remaining kittens ate the highscore. \n"+
 				"No way to compare yourself with the other villains but I'm sure you're the best!"+

@@ -5,9 +5,9 @@ public class scoring : MonoBehaviour
     public static bool kittyActive;
     public ParticleSystem explo;
 
-    void OnTriggerEnter(Collider hit2)
+    void OnTriggerEnter(Collider hit)
     {
-        if (hit2.gameObject.tag == "Player")
+        if (hit.gameObject.tag == "Player")
         {
             print("target hit");
             Instantiate(explo, transform.position, transform.rotation);
